@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Callbacks a gaze pointer gets as gaze enters, stays on and leaves an object, and on trigger
+/// press and release.
+/// </summary>
+public interface ICardboardPointer{
+  void OnGazeEnabled();
+  void OnGazeDisabled();
+  void OnGazeStart(Camera camera, GameObject targetObject, Vector3 intersectionPosition);
+  void OnGazeStay(Camera camera, GameObject targetObject, Vector3 intersectionPosition);
+  void OnGazeExit(Camera camera, GameObject targetObject);
+  void OnGazeTriggerStart(Camera camera);
+  void OnGazeTriggerEnd(Camera camera);
+}

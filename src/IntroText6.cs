@@ -1,0 +1,110 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Three captions typed one after another, each started by its own public method.
+/// </summary>
+public class IntroText6 : MonoBehaviour {
+
+    public Text info;
+    private float timeElapsed;
+    private bool startnow;
+    private bool startnow2;
+    private bool startnow3;
+    public string fullText = "The text you want shown on screen with typewriter effect.";
+    public string fullText2 = "The text you want shown on screen with typewriter effect.";
+    public string fullText3 = "The text you want shown on screen with typewriter effect.";
+    public string textShownOnScreen;
+    public float letterPerSecond = 6.5f;
+
+    void Start ()
+    {
+        info.text = textShownOnScreen;
+    }
+
+    void Update ()
+    {
+        // Only the first true flag types, so each later start clears the earlier flags.
+        if (startnow == true)
+        {
+            timeElapsed += Time.deltaTime;
+
+            // At 6.5 letters per second, 13 letters show after 2 seconds.
+            int letterCount = (int)(timeElapsed * letterPerSecond);
+
+            if (letterCount <= fullText.Length)
+            {
+                textShownOnScreen = fullText.Substring(0, letterCount);
+            }
+            else
+            {
+                textShownOnScreen = fullText;
+            }
+
+            info.text = textShownOnScreen;
+        }
+        else
+        if (startnow2 == true)
+        {
+            timeElapsed += Time.deltaTime;
+
+            int letterCount = (int)(timeElapsed * letterPerSecond);
+
+            if (letterCount <= fullText2.Length)
+            {
+                textShownOnScreen = fullText2.Substring(0, letterCount);
+            }
+            else
+            {
+                textShownOnScreen = fullText2;
+            }
+            info.text = textShownOnScreen;
+        }
+        else
+        if (startnow3 == true)
+        {
+            timeElapsed += Time.deltaTime;
+            int letterCount = (int)(timeElapsed * letterPerSecond);
+
+            if (letterCount <= fullText3.Length)
+            {
+                textShownOnScreen = fullText3.Substring(0, letterCount);
+            }
+            else
+            {
+                textShownOnScreen = fullText3;
+            }
+            info.text = textShownOnScreen;
+        }
+    }
+
+    /// <summary>
+    /// timeElapsed is not reset here.
+    /// </summary>
+    public void starttextIntro10()
+    {
+        startnow = true;
+    }
+    public void starttextIntro11()
+    {
+        // Resetting the clock makes fullText2 begin at its first letter.
+        timeElapsed = 0;
+        startnow = false;
+        startnow2 = true;
+    }
+    public void starttextIntro12()
+    {
+        timeElapsed = 0;
+        startnow = false;
+        // startnow2 must be cleared too, or it would keep fullText2 on screen.
+        startnow2 = false;
+        startnow3 = true;
+    }
+    public void stoptextIntro12()
+    {
+        startnow = false;
+        startnow2 = false;
+        startnow3 = false;
+        info.text = string.Empty;
+    }
+}
