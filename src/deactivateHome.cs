@@ -14,8 +14,10 @@ public class deactivateHome : MonoBehaviour {
 	}
 	
 	public void HomeOff(){
+		home.SetActive(false);
 	}
 	
 	public void HomeOn(){
+		home.SetActive(true);
 	}
 }

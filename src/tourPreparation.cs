@@ -35,7 +35,7 @@ public class tourPreparation : MonoBehaviour {
 		otherLevelButton1.SetActive(false);
 		otherLevelButton2.SetActive(false);
 		otherLevelButton3.SetActive(false);
-		otherLevelButton3.SetActive(false);
+		otherLevelButton4.SetActive(false);
 		// The narration toggle is hidden once the tour starts.
 		textonoff.SetActive(false);
 	}
