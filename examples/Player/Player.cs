@@ -194,7 +194,11 @@ public static class Player
     public static string Run(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        string command = words.Length > 0 ? words[0] : "";
+        if (words.Length == 0)
+        {
+            return "";
+        }
+        string command = words[0];
         if (words.Length == 1 && command == "tap")
         {
             Input.Tap();
