@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -31,8 +30,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject gameObject = target as GameObject ?? ((Component)target).gameObject;
-            gameObject.kept = true;
+            ((GameObject)target).kept = true;
         }
 
         // For the host: the scene's game objects, or their components of type T.
