@@ -109,11 +109,11 @@ public class A2Aadenosine : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only sets the flag; timeElapsed is zero only on a new component or after
-	/// starttextAdenosine4.
+	/// Resets the clock, so the first text types from its first letter each time it starts.
 	/// </summary>
 	public void starttextAdenosine(){
 
+		timeElapsed = 0f;
 		startnow = true; 	//begin the text display
 	}
 

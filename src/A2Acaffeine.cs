@@ -103,11 +103,11 @@ public class A2Acaffeine : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Leaves the timer as is, so typing starts from zero only on a new component or after
-	/// starttextCaffeine4.
+	/// Resets the timer, so typing starts from the first letter each time.
 	/// </summary>
 	public void starttextCaffeine(){  //begins the text display
 		
+		timeElapsed = 0f;
 		startnow = true;
 	}
 	

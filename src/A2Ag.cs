@@ -77,10 +77,11 @@ public class A2Ag : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Does not reset timeElapsed; the second text starts from zero through starttextG2.
+	/// Resets timeElapsed, as starttextG2 does for the second text.
 	/// </summary>
 	public void starttextG(){  //begins the text display
 
+		timeElapsed = 0f;
 		startnow = true;	//and begins start
 	}
 

@@ -80,6 +80,7 @@ public class A2Aintro : MonoBehaviour {
 	//used in the post-docking sequence
 	public void starttextA2A(){  //begins the text from part 1
 
+		timeElapsed = 0f;
 		startnow = true;	//starts
 	}
 	

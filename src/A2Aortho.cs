@@ -79,6 +79,7 @@ public class A2Aortho : MonoBehaviour {
 	//used in post-docking sequence
 	public void starttextOrtho(){  //begins the text display
 		
+		timeElapsed = 0f;
 		startnow = true;
 	}
 	

@@ -127,7 +127,7 @@ public class A2Atriazine : MonoBehaviour {
 	//used in all texts in the post-docking sequence scene
 	public void starttextTriazine(){  //begins the text display
 		
-		// Leaves timeElapsed as is; it is zero only on a new component.
+		timeElapsed = 0f;
 		startnow = true;
 	}
 	

@@ -58,6 +58,7 @@ public class CPlevelText1 : MonoBehaviour {
 	}
 
 	public void starttext(){
+		timeElapsed = 0f;
 		startnow = true;
 	}
 	

@@ -109,6 +109,7 @@ public class GCGRcomplexText : MonoBehaviour {
 	//these are also used in the resistance scene a lot
 	public void complexText1(){  //begins the text display
 
+		timeElapsed = 0f;
 		startnow = true;	//start
 	}
 	
@@ -133,8 +134,7 @@ public class GCGRcomplexText : MonoBehaviour {
 	
 	//makes the text empty
 	public void stopComplexText(){
-		// Stopping leaves timeElapsed as is; complexText2 and complexText3 reset it, complexText1
-		// does not.
+		// Stopping leaves timeElapsed as is; each start method resets it.
 		startnow = false;
 		startnow2 = false;
 		startnow3 = false;

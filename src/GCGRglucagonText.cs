@@ -70,6 +70,7 @@ public class GCGRglucagonText : MonoBehaviour {
 
     public void starttextGlucagon2()
     {
+        timeElapsed = 0;
         startnow = true;
     }
     /// <summary>

@@ -45,10 +45,11 @@ public class GCGRligandText : MonoBehaviour {
     }
 
     /// <summary>
-    /// timeElapsed is not reset, so starting again resumes from the time already counted.
+    /// timeElapsed is reset, so starting again types from the first letter.
     /// </summary>
     public void starttextLigand()
     {
+        timeElapsed = 0;
         startnow = true;
     }
     public void stoptextLigand()

@@ -57,6 +57,7 @@ public class GCGRmembranText : MonoBehaviour {
     {
         // part3 is shown as the caption starts, and the light drops to 0.9 intensity.
         part3.SetActive(true);
+        timeElapsed = 0;
         startnow = true;
         lt.intensity = 0.9f;
     }

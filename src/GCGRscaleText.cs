@@ -71,6 +71,7 @@ public class GCGRscaleText : MonoBehaviour {
 
     public void startScaleTxt()
     {
+        timeElapsed = 0;
         startnow = true;
     }
     public void stopScaleTxt()

@@ -44,6 +44,7 @@ public class IntroText1 : MonoBehaviour {
 
     public void starttextIntro()
     {
+        timeElapsed = 0;
         startnow = true;
     }
     public void stoptextIntro()

@@ -44,6 +44,7 @@ public class IntroText2 : MonoBehaviour {
 
     public void starttextIntro2()
     {
+        timeElapsed = 0;
         startnow = true;
     }
     public void stoptextIntro2()

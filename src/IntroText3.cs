@@ -44,6 +44,7 @@ public class IntroText3 : MonoBehaviour {
 
     public void starttextIntro3()
     {
+        timeElapsed = 0;
         startnow = true;
     }
     public void stoptextIntro3()

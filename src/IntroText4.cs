@@ -95,10 +95,11 @@ public class IntroText4 : MonoBehaviour {
 
 
     /// <summary>
-    /// timeElapsed is not reset here.
+    /// timeElapsed is reset here too.
     /// </summary>
     public void starttextIntro4()
     {
+        timeElapsed = 0;
         startnow = true;
     }
     public void starttextIntro5()

@@ -79,10 +79,11 @@ public class IntroText5 : MonoBehaviour {
     }
 
     /// <summary>
-    /// timeElapsed is not reset here.
+    /// timeElapsed is reset here too.
     /// </summary>
     public void starttextIntro7()
     {
+        timeElapsed = 0;
         startnow = true;
     }
     public void starttextIntro8()

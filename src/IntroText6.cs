@@ -79,10 +79,11 @@ public class IntroText6 : MonoBehaviour {
     }
 
     /// <summary>
-    /// timeElapsed is not reset here.
+    /// timeElapsed is reset here too.
     /// </summary>
     public void starttextIntro10()
     {
+        timeElapsed = 0;
         startnow = true;
     }
     public void starttextIntro11()

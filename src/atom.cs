@@ -19,7 +19,7 @@ public class atom : IComparable<atom>
     {
         // The line must reach index 77 or Substring throws. Blank number fields make int.Parse
         // throw.
-        this.AtomNumber = int.Parse(s.Substring(6, 7));
+        this.AtomNumber = int.Parse(s.Substring(6, 5));
         this.AtomName = s.Substring(11, 6).Trim();
         this.Residue = s.Substring(17, 3).Trim();
         this.Chain = s.Substring(21, 1).Trim();
@@ -32,7 +32,7 @@ public class atom : IComparable<atom>
         float z = float.Parse(s.Substring(46, 8), CultureInfo.InvariantCulture);
 
         this.xyz = new Vector3(x, y, z);
-        this.Element = s.Substring(77, 1);
+        this.Element = s.Substring(76, 2).Trim();
     }
 
     public int CompareTo(atom other)

@@ -11,8 +11,13 @@ public class createMesh : MonoBehaviour {
 
     private void Start()
     {     
-        // The pdb file must sit in StreamingAssets and is read through a file URL.
-        string full_name = "file:" + Application.streamingAssetsPath + "/" + pdb;
+        // The pdb file must sit in StreamingAssets. On Android that path is already a jar URL;
+        // elsewhere it is read through a file URL.
+        string full_name = Application.streamingAssetsPath + "/" + pdb;
+        if (!full_name.Contains("://"))
+        {
+            full_name = "file:" + full_name;
+        }
         StartCoroutine(readpdbwww(full_name));
     }
 
@@ -27,6 +32,12 @@ public class createMesh : MonoBehaviour {
         // Parsing starts only after the request has finished.
         yield return www;
 
+        // A failed read builds no mesh.
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            Debug.Log(www.error);
+            yield break;
+        }
         parsepdb(new StringReader(www.text));
     }
 

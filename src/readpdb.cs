@@ -42,6 +42,11 @@ public class readpdb : MonoBehaviour {
 	public IEnumerator readpdbwww(string file_name){
 		WWW www = new WWW(file_name);
 		yield return www;
+		// A failed read builds no molecule.
+		if(!string.IsNullOrEmpty(www.error)){
+			Debug.Log(www.error);
+			yield break;
+		}
 		parsepdb(new StringReader(www.text));
 	}
 	
@@ -103,11 +108,11 @@ public class readpdb : MonoBehaviour {
 					count = count +1;
 				  	if(count>2){
 						foreach(atom z in ligandatoms){
-							// The key is source text followed by partner text. The same pair
+							// The key is source text, a space and partner text. The same pair
 							// listed again from the same source is drawn once, but the partner's
 							// own record gives a second cylinder starting at the partner.
-							if((int.Parse(l) == z.AtomNumber) && bondcreated.ContainsKey(connections[1]+l)==false){
-								bondcreated.Add(connections[1]+l,1);
+							if((int.Parse(l) == z.AtomNumber) && bondcreated.ContainsKey(connections[1]+" "+l)==false){
+								bondcreated.Add(connections[1]+" "+l,1);
 								atom end = z;
 								configureBond(start, end, systemMol);
 								break;

@@ -43,6 +43,7 @@ public class text1mglu : MonoBehaviour
 
 	public void starttextIntroA ()
 	{
+		timeElapsed = 0;
 		startnow = true;
 	}
 

@@ -47,6 +47,7 @@ public class text2D : MonoBehaviour
 	
 	public void starttext2D ()
 	{
+		timeElapsed = 0;
 		startnow = true;
 	}
 	

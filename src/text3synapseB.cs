@@ -40,10 +40,11 @@ public class text3synapseB : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Leaves timeElapsed as it is, so after a stop the count resumes from the stored time.
+	/// Resets timeElapsed, so after a stop the text types again from its first letter.
 	/// </summary>
 	public void starttextSynapse2 ()
 	{
+		timeElapsed = 0;
 		startnow = true;
 	}
 	

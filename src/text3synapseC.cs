@@ -40,7 +40,7 @@ public class text3synapseC : MonoBehaviour
 	
 	public void starttextSynapse3 ()
 	{
-		// Does not reset timeElapsed, so restarting continues from the accumulated time.
+		timeElapsed = 0;
 		startnow = true;
 	}
 	

@@ -45,6 +45,7 @@ public class text5surface : MonoBehaviour
 
 	public void starttextSurface ()
 	{
+		timeElapsed = 0;
 		startnow = true;
 	}
 	

@@ -45,6 +45,7 @@ public class textNeurons : MonoBehaviour
 	
 	public void starttextIntroB ()
 	{
+		timeElapsed = 0;
 		startnow = true;
 	}
 	

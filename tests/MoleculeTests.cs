@@ -46,14 +46,18 @@ public class MoleculeTests
     }
 
     [Fact]
-    public void UnreadableFileBuildsAnEmptyMolecule()
+    public void UnreadableFileBuildsNoMoleculeAndNoMesh()
     {
         LoadCrf1();
         int molecules = Tagged("molecule").Length, atoms = Tagged("proteinAtom").Length;
         Get<readpdb>("crf1").ReadPdbFromPath("file:/no/such/folder/CRF1.pdb");
+        GameObject surface = new GameObject("nosuch");
+        surface.AddComponent<MeshFilter>();
+        surface.AddComponent<createMesh>().pdb = "nosuch.pdb";
         Run("wait 0.1");
-        Assert.Equal(molecules + 2, Tagged("molecule").Length);
+        Assert.Equal(molecules, Tagged("molecule").Length);
         Assert.Equal(atoms, Tagged("proteinAtom").Length);
+        Assert.Null(surface.GetComponent<MeshFilter>().mesh);
     }
 
     static string Line(string record, int serial, string name, string residue, int number, float x, float y = 0, float z = 0)
@@ -110,6 +114,25 @@ public class MoleculeTests
         });
         Assert.Equal((1, 1, 0), (Clones("Cligand"), Clones("N"), Clones("O")));
         Assert.Equal(1, Clones("Cbondligand"));
+        // 1-23 and 12-3 are two bonds, though their serials joined read alike.
+        reader.parsepdbstring(new[]
+        {
+            Line("HETATM", 1, "C1", "LIG", 1, 0), Line("HETATM", 3, "C2", "LIG", 1, 1.5f),
+            Line("HETATM", 12, "C3", "LIG", 1, 3), Line("HETATM", 23, "C4", "LIG", 1, 4.5f),
+            "CONECT    1   23",
+            "CONECT   12    3",
+        });
+        Assert.Equal(3, Clones("Cbondligand"));
+    }
+
+    [Fact]
+    public void FourLetterNamesAndTwoLetterElementsKeepToTheirColumns()
+    {
+        readpdb reader = Reader();
+        string hydrogen = Line("ATOM", 2, "H", "ASN", 1, 1).Remove(12, 4).Insert(12, "HD21");
+        string zinc = Line("HETATM", 3, "ZN", "ZN", 2, 5).Remove(76) + "ZN";
+        reader.parsepdbstring(new[] { Line("ATOM", 1, "N", "ASN", 1, 0), hydrogen, zinc });
+        Assert.Equal(1, Clones("N"));
     }
 
     [Fact]
@@ -141,10 +164,21 @@ public class MoleculeTests
         Assert.All(new[] { "proteinAtom", "proteinBond", "caAtom", "caBond", "ligandAtom", "ligandBond" }, tag => Assert.Equal("0", Scales(tag)));
     }
 
-    [Fact]
-    public void SurfaceMeshJoinsEveryFourthCa()
+    // On Android, streaming assets are a jar URL.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void SurfaceMeshJoinsEveryFourthCa(bool android)
     {
-        LoadCrf1();
+        Application.streamingAssetsPath = android ? "jar:file://" + Application.dataPath + "!/assets" : null;
+        try
+        {
+            LoadCrf1();
+        }
+        finally
+        {
+            Application.streamingAssetsPath = null;
+        }
         Mesh mesh = Get<MeshFilter>("surface").mesh;
         Vector3[] everyFourth = Tagged("caAtom").Where((ca, i) => i % 4 == 0).Select(ca => ca.transform.position).ToArray();
         Assert.Equal(everyFourth, mesh.vertices);

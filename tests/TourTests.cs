@@ -215,12 +215,10 @@ public class TourTests
     }
 
     [Fact]
-    public void OnlyTheStartMethodsThatResetTheClockTypeFromTheFirstLetter()
+    public void NarrationStartedAgainTypesFromTheFirstLetter()
     {
         Player.Start();
         Run("send IntroText1 starttextIntro", "wait 1", "send IntroText1 stoptextIntro", "send IntroText1 starttextIntro", "wait 1");
-        Assert.Equal("The text you ", Get<IntroText1>().info.text);
-        Run("send text3synapse starttextSynapse1", "wait 1", "send text3synapse stoptextSynapse", "send text3synapse starttextSynapse1", "wait 1");
-        Assert.Equal("The te", Get<text3synapse>().info.text);
+        Assert.Equal("The te", Get<IntroText1>().info.text);
     }
 }

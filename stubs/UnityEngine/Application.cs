@@ -14,7 +14,9 @@ namespace UnityEngine
 
         public static string loadedLevelName { get; private set; }
         public static string dataPath { get; set; } = Path.Combine(Directory.GetCurrentDirectory(), "Assets");
-        public static string streamingAssetsPath => dataPath + "/StreamingAssets";
+        static string streamingAssets;
+        // Tests may set it as Android has it, "jar:file://" + dataPath + "!/assets"; null gives it back.
+        public static string streamingAssetsPath { get => streamingAssets ?? dataPath + "/StreamingAssets"; set => streamingAssets = value; }
         // For the host: whether the app asked to quit.
         public static bool quitRequested { get; private set; }
 
