@@ -14,11 +14,11 @@ public class readcrf1 : MonoBehaviour
     private void LoadPdb(string pdb)
 	{
 		// On Android, dataPath is the APK, so this path points to files under its assets folder.
-		string path2 = "jar:file://" + Application.dataPath + "!/assets/" + pdb;
+		string path = "jar:file://" + Application.dataPath + "!/assets/" + pdb;
 
 		readpdbscript = this.gameObject.GetComponent<readpdb>();
 
-		readpdbscript.ReadPdbFromPath(path2);
+		readpdbscript.ReadPdbFromPath(path);
 	}
 
 	// Update is called once per frame
