@@ -16,7 +16,7 @@ public class crf1tour : MonoBehaviour
     /// <summary>
     /// Starting at 2 sends the first tap to step 2, after the start-up style set in Update.
     /// </summary>
-    private int n = 2;
+    private int step = 2;
     private bool orientcamera = true;
     // Use this for initialization
     void Start ()
@@ -60,7 +60,7 @@ public class crf1tour : MonoBehaviour
         if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
         {
             // Step 0 hides the ligand and the full protein and shows the CA backbone.
-            if (n == 0)
+            if (step == 0)
             {
                 ChangeLigandStick(0.0F);
                 ChangeLigandSphere(0.0F);
@@ -71,23 +71,23 @@ public class crf1tour : MonoBehaviour
                 ChangeCAstick(0.4F);
                 ChangeCAsphere(1.2F);
                
-                n++;
+                step++;
             }
-            else if (n == 1)
+            else if (step == 1)
             {
                 // ligand fill and CA backbone
                 ChangeLigandStick(0.4F);
                 ChangeLigandSphere(1.2F);
-                n++;               
+                step++;               
             }
-            else if (n == 2)
+            else if (step == 2)
             {
                 // Ligand sticks are hidden and ligand spheres return to their per-element size.
                 ChangeLigandStick(0.0F);
                 RestoreLigandSphere();
-                n++;
+                step++;
             }
-            else if (n == 3)
+            else if (step == 3)
             {
                 // Swaps the CA backbone for full-protein ball-and-stick. The ligand keeps its
                 // step-2 style.
@@ -96,15 +96,15 @@ public class crf1tour : MonoBehaviour
                 ChangeProteinSphere(1.2F);
                 ChangeProteinStick(0.4F);
                 
-                n++;
+                step++;
             }
-            else if (n == 4)
+            else if (step == 4)
             {
                 // ligand+protein sphere without stick
                 ChangeProteinStick(0.0F);
                 RestoreProteinSphere();
                 // Wraps to step 0, so the cycle is five taps long.
-                n = 0;
+                step = 0;
             }
 
         }
