@@ -11,7 +11,7 @@ public class HomoButtonAppear : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		Color c = new Color (1.0f, 1.0f, 1.0f,0);
+	
 	}
 	
 	// Update is called once per frame
